@@ -35,10 +35,10 @@ namespace TableMaker
                     Console.Write("Enter material type(ppt,video,txt) : ");
                     // The typed type becomes the icon file name, so "ppt" maps to images/ppt.png;
                     // other entries point at an image that may not exist.
-                    string pick = "images/" + Console.ReadLine() + ".png";
+                    string icon = "images/" + Console.ReadLine() + ".png";
                     Console.Write("Enter source of the matirial : ");
                     string source = Console.ReadLine();
-                    sb.Append("<img src='"+pick+"' alt='pic' width='15' height='15'/><a href='"+source+"'>" 
+                    sb.Append("<img src='"+icon+"' alt='pic' width='15' height='15'/><a href='"+source+"'>" 
                         + material_name + "</a><br/>");
                 }
                 sb.Append ("</td></tr>");
